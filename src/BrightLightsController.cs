@@ -21,12 +21,8 @@ public class BrightLightsController : MonoBehaviour
     {
         if(Input.GetKeyDown(KeyCode.G))
         {
-            // G only switches from lit to dark; activated is set false in Start, so the range
-            // stays 0.
-            if(activated)
-            {
-                activated = false;
-            }
+            // G switches between dark and lit.
+            activated = !activated;
         }
 
         if(activated)

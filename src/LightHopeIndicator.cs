@@ -18,9 +18,8 @@ public class LightHopeIndicator : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // When hope is above range by more than 0.05, the range shrinks further from hope each
-        // step.
-        if (healthHope.myHope - mylight.range > .05)
+        // While the range is above hope by more than 0.05, it shrinks toward hope each step.
+        if (mylight.range - healthHope.myHope > .05)
         {
             mylight.range -= .01f;
         }
