@@ -53,8 +53,8 @@ public static class Program
     static void Status()
     {
         GameObject player = GameObject.Find("mainCharacter");
-        Console.WriteLine("t {0:0.00}  player {1}  hope {2}  camera {3}  text \"{4}\"", Time.time, player?.transform.position,
-            player?.GetComponent<HealthHope>().myHope, GameObject.Find("mainCam").transform.position, GameObject.Find("Textbox").GetComponent<TextMeshProUGUI>().text);
+        Console.WriteLine("t {0:0.00}  player {1}  hope {2}  camera {3}  text \"{4}\"", Time.time, player.transform.position,
+            player.GetComponent<HealthHope>().myHope, GameObject.Find("mainCam").transform.position, GameObject.Find("Textbox").GetComponent<TextMeshProUGUI>().text);
     }
 
     static void Look()

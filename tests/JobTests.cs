@@ -202,8 +202,12 @@ public class JobTests : LevelTest
         }
         Assert.True(highest > .33f);
         Assert.Equal(2, sprites.Count);
-        Assert.All(swarm, c => Assert.InRange(c.GetComponent<SwarmController>().speed, 2, 4));
-        Assert.All(swarm, c => Assert.InRange(X(c), 60 - 4 * 1.3f, 60 - 2 * 1.2f));
+        foreach (GameObject creature in swarm)
+        {
+            float speed = creature.GetComponent<SwarmController>().speed;
+            Assert.InRange(speed, 2, 4);
+            Assert.Equal(60 - speed * .02f * 61, X(creature), .001);
+        }
 
         MoveTo(player, 46, 1);
         Step(2);
