@@ -52,13 +52,14 @@ namespace UnityEngine
         {
             List<BoxCollider2D> colliders = Engine.objects.Where(o => o.activeInHierarchy)
                 .SelectMany(o => o.GetComponents<BoxCollider2D>()).Where(c => c.enabled).ToList();
-            foreach (Rigidbody2D body in colliders.Select(c => c.body).Where(b => b != null).Distinct().ToList())
+            Dictionary<BoxCollider2D, Rigidbody2D> bodies = colliders.ToDictionary(c => c, c => c.body);
+            foreach (Rigidbody2D body in bodies.Values.Where(b => b != null).Distinct().ToList())
             {
                 body.velocity += gravity * body.gravityScale * Time.deltaTime;
                 body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
-                foreach (BoxCollider2D part in colliders.Where(c => !c.isTrigger && c.body == body))
+                foreach (BoxCollider2D part in colliders.Where(c => !c.isTrigger && bodies[c] == body))
                 {
-                    foreach (BoxCollider2D solid in colliders.Where(c => !c.isTrigger && c.body == null))
+                    foreach (BoxCollider2D solid in colliders.Where(c => !c.isTrigger && bodies[c] == null))
                     {
                         PushOut(body, part, solid);
                     }
@@ -71,7 +72,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     (BoxCollider2D, BoxCollider2D) pair = (colliders[i], colliders[j]);
-                    if (pair.Item1.body != pair.Item2.body && Touch(pair.Item1, pair.Item2, contacts.Contains(pair) ? contactOffset : 0)) { touching.Add(pair); }
+                    if (bodies[pair.Item1] != bodies[pair.Item2] && Touch(pair.Item1, pair.Item2, contacts.Contains(pair) ? contactOffset : 0)) { touching.Add(pair); }
                 }
             }
             foreach ((BoxCollider2D, BoxCollider2D) pair in contacts.Where(p => !touching.Contains(p)).ToList())
