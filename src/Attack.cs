@@ -27,14 +27,14 @@ public class Attack : MonoBehaviour
             Attacking();
             jumpScript.canAttack = false;
         }
+        // The hitbox closes when S is let go.
+        if (!Input.GetKey(KeyCode.S)) { hitBoxActive = false; }
         myBC.enabled = hitBoxActive;
     }
 
     void Attacking()
     {
-        // Both assignments run in the same frame, so Update always sees false here.
         hitBoxActive = true;
-        hitBoxActive = false;
     }
 
     private void OnTriggerStay2D(Collider2D collision)

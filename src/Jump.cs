@@ -27,8 +27,8 @@ public class Jump : MonoBehaviour
         // This field shadows Behaviour.enabled, so clearing it stops only these checks while the
         // component stays active.
         if (enabled) { 
-        JumpCheck();
         AttackRegulate();
+        JumpCheck();
         }
     }
 

@@ -64,6 +64,18 @@ public class JobTests : LevelTest
         Assert.Equal(3.75f, Y(player), 2);
         Assert.Equal(3, Played("GroundHit"));
         Assert.Equal(1, Played("Jump"));
+
+        // S held in the air after a jump opens the hitbox, which reaches the enemy beside the player.
+        MoveTo(player, 16.8f, 1);
+        Step(60);
+        Step(1, KeyCode.Space);
+        Step(3, KeyCode.S);
+        BoxCollider2D hitbox = player.GetComponent<BoxCollider2D>();
+        Assert.True(hitbox.enabled);
+        FieldInfo pushed = typeof(SimpleEnemyAttacked).GetField("addFDirection", BindingFlags.Instance | BindingFlags.NonPublic);
+        Assert.Equal(-1f, pushed.GetValue(Find("simpleEnemy").GetComponent<SimpleEnemyAttacked>()));
+        Step(1);
+        Assert.False(hitbox.enabled);
     }
 
     [Fact]
