@@ -17,7 +17,7 @@ public class SimpleEnemyMovement : MonoBehaviour
     void Start()
     {
         // With posIsPointA set, the start position replaces the configured pointA.
-        if (posIsPointA) { pointA = (Vector2)transform.position; }
+        if (posIsPointA) { pointA = transform.position; }
         triggered = false;
         currentPointOfComparison = pointB;
     }
