@@ -39,10 +39,8 @@ public class SimpleEnemyCollision : MonoBehaviour
     {
         if (collision.gameObject.CompareTag("simpleEnemy") || collision.gameObject.CompareTag("swarmEnemy"))
         {
-            float x = collision.transform.position.x;
-
             // Enemy to the right pushes left; swarm contacts push a third as hard.
-            if (x > transform.position.x)
+            if (collision.transform.position.x > transform.position.x)
             {
                 if (collision.gameObject.CompareTag("swarmEnemy"))
                 {
